@@ -1,0 +1,18 @@
+using System.Windows;
+using Project_7.Interfaces;
+using System.Windows.Controls;
+
+namespace Project_7.Particle_Engine
+{
+    /// <summary>
+    /// Registered on a ParticleEngine through AddEmitter.
+    /// </summary>
+    public class Emitter : PeObject
+    {
+        public Particle[] Emit()
+        {
+            return null;
+        }
+
+    }
+}
