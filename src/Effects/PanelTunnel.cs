@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls;
-using Project_7.Interfaces;
+using Project_7.Demo_Engine_Interfaces;
 using Project_7.Shaders;
 using System.Windows;
 using System.Windows.Media.Imaging;

@@ -1,5 +1,5 @@
 using System.Windows;
-using Project_7.Interfaces;
+using Project_7.Demo_Engine_Interfaces;
 using System.Windows.Controls;
 
 namespace Project_7.Particle_Engine

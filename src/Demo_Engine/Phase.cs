@@ -1,0 +1,6 @@
+namespace Project_7.Demo_Engine
+{
+    public class Phase
+    {
+    }
+}
