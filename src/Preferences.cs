@@ -27,9 +27,8 @@ namespace Project_7
         public static TimeSpan transitionLength = new TimeSpan(0, 0, 0, 0, 4850);
 
         /// <summary>
-        /// Keys are music positions in milliseconds at 1000 ms steps. SoundControl.Power looks them
-        /// up by exact match, so any position between keys reads as 0. Keys run to 187000, past the
-        /// 180-second Length.
+        /// Keys are music positions in milliseconds at 1000 ms steps. SoundControl.Power looks up the
+        /// whole second that the position is in. Keys run to 187000, past the 180-second Length.
         /// </summary>
         public static Dictionary<double,double> MusicPower = new Dictionary<double,double>()
         {

@@ -53,7 +53,7 @@ namespace Project_7
         /// </summary>
         public void SetBgMusic(MediaElement element)
         {
-            _demoEngine.Sound.AddBackgroundMusic(element);
+            _demoEngine.Sound.AddBackgroundMusic(element, Preferences.MusicPower);
 
         }
     }

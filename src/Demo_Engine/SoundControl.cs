@@ -89,11 +89,11 @@ namespace Project_7.Demo_Engine
 
         public void PlaySoundEffect(string item)
         {
-            // The indexer throws for an unknown key before the null test. The test only covers a
-            // null stored under a known key.
-            if (_sounds[item] != null)
+            // An unknown name, like a null sound, plays nothing.
+            MediaElement sound;
+            if (_sounds.TryGetValue(item, out sound) && sound != null)
             {
-                _sounds[item].Play();
+                sound.Play();
             }
         }
 
@@ -107,11 +107,11 @@ namespace Project_7.Demo_Engine
             {
                 if (_musicPower != null)
                 {
-                    // An exact double match is needed, for example exactly 3000.0 ms. Any other
-                    // position falls through to 0.
-                    if (_musicPower.ContainsKey(_bgMusic.Position.TotalMilliseconds))
+                    // The whole second that the position is in, for example 30000 at 30400 ms.
+                    double second = Math.Floor(_bgMusic.Position.TotalMilliseconds / 1000) * 1000;
+                    if (_musicPower.ContainsKey(second))
                     {
-                        return _musicPower[_bgMusic.Position.TotalMilliseconds];
+                        return _musicPower[second];
                     }
                 }
                 return 0;

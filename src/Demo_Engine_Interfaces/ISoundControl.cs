@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Project_7.Demo_Engine;
 using System.Windows.Controls;
 using System.IO;
@@ -9,6 +10,7 @@ namespace Project_7.Demo_Engine_Interfaces
     {
         void AddBackgroundMusic(Stream music);
         void AddBackgroundMusic(MediaElement music);
+        void AddBackgroundMusic(MediaElement music, IDictionary<double,double> musicPower);
         void AddSoundEffect(string searchKey, MediaElement media);
         void StartBgMusic();
         void PlaySoundEffect(string item);
