@@ -21,7 +21,7 @@ namespace Project_7.Effects
 		private Color[] colorBase = new Color[255];
         private PlaneProjection proj = new PlaneProjection();
         private List<Rectangle> tangles = new List<Rectangle>();
-        private static int scaleFactor = 1;
+        private int scaleFactor = 1;
 
 		private double[] plasma1, plasma2;
 		private int plasmaWidth, plasmaHeight;
@@ -44,8 +44,8 @@ namespace Project_7.Effects
             base.Init(height, width);
 			this.plasmaHeight = height / sFactor;
 			this.plasmaWidth = width / sFactor;
-            // This field is static, so every Plasma instance shares the value from the most recent
-            // Init. Tick uses it as the upper limit for the zoom factor.
+            // Each Plasma keeps the factor of its own Init. Tick uses it as the upper limit for the
+            // zoom factor.
             scaleFactor = sFactor;
 			// Each field is 8 times wider and 8 times taller than the bitmap, so the drifting
 			// offsets have room to move. At 800x600 with sFactor 1, that is 800 * 600 * 64 =
@@ -119,7 +119,7 @@ namespace Project_7.Effects
 			// same sample, which zooms the pattern in.
 			double scalef = Math.Sin(this.degree / 3) * 2.5 + 2.8;
 
-            // The zoom is capped at the static scaleFactor. With the default Init (factor 1),
+            // The zoom is capped at this Plasma's scaleFactor. With the default Init (factor 1),
             // scalef stays between 0.3 and 1.
             if (scalef > scaleFactor)
                 scalef = scaleFactor;
