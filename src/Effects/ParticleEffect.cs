@@ -163,17 +163,13 @@ namespace Project_7.Effects
                 {
                     int endId = i;
 
-                    // When the target has more points, source points are spread over it. endId = i
-                    // * targetPoints / sourcePoints * 3 - 3 is always a multiple of 3, so x, y, z
-                    // stay aligned. For example, with 100 source and 200 target points, i = 3
-                    // gives 3 * 200 / 100 * 3 - 3 = 15. i = 0 gives -3, which is clamped to 0.
+                    // When the target has more points, source points are spread over it. endId =
+                    // point * targetPoints / sourcePoints * 3 is always a multiple of 3, so x, y, z
+                    // stay aligned. For example, with 100 source and 200 target points, point 1 (i
+                    // = 3) gives 1 * 200 / 100 * 3 = 6, the target's point 2.
                     if (_morphPoints.Length > _curpoints.Length)
                     {
-                        endId = i * (_morphPoints.Length / 3) / (_curpoints.Length / 3) * 3 - 3;
-                        if (endId < 0)
-                        {
-                            endId = 0;
-                        }
+                        endId = (i / 3) * (_morphPoints.Length / 3) / (_curpoints.Length / 3) * 3;
                     }
 
                     // Linear blend: phase 0 is the current shape and phase 1 is the target. The
