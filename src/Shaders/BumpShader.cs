@@ -14,12 +14,12 @@ namespace Project_7.Shaders {
         /// <summary>
         /// Input2 Dependency Property
         /// </summary>
-        public static System.Windows.DependencyProperty Input2Property = System.Windows.Media.Effects.ShaderEffect.RegisterPixelShaderSamplerProperty("bumpMap", typeof(BumpShader), 0);
+        public static System.Windows.DependencyProperty Input2Property = System.Windows.Media.Effects.ShaderEffect.RegisterPixelShaderSamplerProperty("bumpMap", typeof(BumpShader), 1);
         
         /// <summary>
         /// Orig Dependency Property
         /// </summary>
-        public static System.Windows.DependencyProperty OrigProperty = System.Windows.Media.Effects.ShaderEffect.RegisterPixelShaderSamplerProperty("orig", typeof(BumpShader), 0);
+        public static System.Windows.DependencyProperty OrigProperty = System.Windows.Media.Effects.ShaderEffect.RegisterPixelShaderSamplerProperty("orig", typeof(BumpShader), 2);
         
         /// <summary>
         /// Center Dependency Property
