@@ -41,15 +41,17 @@ namespace Silverlight.Host
             while (seconds < 0 || clock.Elapsed.TotalSeconds < seconds)
             {
                 DateTime now = DateTime.Now;
+                bool ticked = shown == null;
                 foreach (DispatcherTimer timer in DispatcherTimer.Started.ToArray())
                 {
                     if (timer.Due <= now)
                     {
                         timer.Due = now + timer.Interval;
                         timer.RaiseTick();
+                        ticked = true;
                     }
                 }
-                string tree = Describe(Application.Current.RootVisual, 0);
+                string tree = ticked ? Describe(Application.Current.RootVisual, 0) : shown;
                 if (tree != shown)
                 {
                     Console.Write("--- {0:0.000} s\n{1}", clock.Elapsed.TotalSeconds, tree);

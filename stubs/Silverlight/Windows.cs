@@ -137,7 +137,7 @@ namespace System.Windows
         public double Width { get; set; }
         public double Height { get; set; }
         public string Name { get; set; }
-        public ResourceDictionary Resources { get; set; }
+        public ResourceDictionary Resources { get; private set; }
 
         /// <summary>
         /// Finds an element that this element's XAML named with x:Name.
