@@ -185,8 +185,7 @@ namespace System.Windows.Media.Effects
         /// </summary>
         protected void UpdateShaderValue(DependencyProperty dp)
         {
-            object value = GetValue(dp);
-            dp.Metadata.PropertyChangedCallback(this, new DependencyPropertyChangedEventArgs(dp, value, value));
+            dp.Metadata.PropertyChangedCallback(this, new DependencyPropertyChangedEventArgs(GetValue(dp)));
         }
     }
 }
