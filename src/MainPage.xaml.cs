@@ -33,8 +33,13 @@ namespace Project_7
 
         void MainPage_Loaded(object sender, RoutedEventArgs e)
         {
-            // _demo.Start is reached only after both InitReady and MusicLoaded are true.
-            while (!_demo.InitReady || !ESingleton.Instance.MusicLoaded){}
+            // _demo.Start is reached only after both InitReady and MusicLoaded are true. Until the
+            // music has loaded, its own Loaded event calls this handler again.
+            if (!_demo.InitReady || !ESingleton.Instance.MusicLoaded)
+            {
+                bgMusic.Loaded += MainPage_Loaded;
+                return;
+            }
 
             _demo.Start();
         }

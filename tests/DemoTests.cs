@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
@@ -47,6 +48,21 @@ namespace Project_7.Tests
             music.Position = TimeSpan.FromSeconds(4.5);
             Plugin.Tick();
             Assert.Equal(0.1, particleLayer.Opacity, 6);
+        }
+
+        [Fact]
+        public void PageLoadedBeforeTheMusic_StartsTheDemoWhenTheMusicLoads()
+        {
+            ESingleton.Instance.MusicLoaded = false;
+            MainPage page = new MainPage();
+            MediaElement music = (MediaElement)page.FindName("bgMusic");
+
+            Assert.True(Task.Run(() => page.RaiseLoaded()).Wait(1000));
+            Assert.Empty(ESingleton.Instance.DrawingCanvas.Children);
+
+            music.RaiseLoaded();
+            Assert.Single(ESingleton.Instance.DrawingCanvas.Children);
+            Assert.InRange(music.Position.TotalSeconds, 1, 1.5);
         }
 
         [Fact]
