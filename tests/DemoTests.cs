@@ -95,10 +95,16 @@ namespace Project_7.Tests
             Assert.Equal(Visibility.Visible, next.Visibility);
             Assert.True(((LightStreak)next.Effect).Scale < 3);
 
+            // The music passes the PlaneField boundary while the streak still runs.
+            music.Position = TimeSpan.FromSeconds(24);
             Thread.Sleep(TimeSpan.FromMilliseconds(4900) - (DateTime.Now - started));
             Plugin.Tick();
             Plugin.Tick();
             Assert.Same(plasma, Assert.Single(drawingCanvas.Children));
+
+            Plugin.Tick();
+            Canvas onward = (Canvas)Assert.Single(drawingCanvas.Children);
+            Assert.Same(plasma, Assert.Single(((Canvas)onward.Children[0]).Children));
         }
     }
 }

@@ -257,7 +257,7 @@ namespace Project_7.Demo_Engine
                         ESingleton.Instance.DrawingCanvas.Children.Clear();
                         _transition.Stop();
                         ESingleton.Instance.DrawingCanvas.Children.Add(_transition.NextEffect.DrawingPanel);
-                        _currentEffect = nextEffect;
+                        _currentEffect = _transition.NextEffect;
                         _transition = null;
                     }
                 }
