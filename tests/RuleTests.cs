@@ -61,11 +61,6 @@ namespace Project_7.Tests
                 List<object> sent = new List<object>();
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.Static))
                 {
-                    // TunnelShader's Brightness shares register 0 with Imgsize; no job sets it.
-                    if (type == typeof(TunnelShader) && field.Name == "BrightnessProperty")
-                    {
-                        continue;
-                    }
                     DependencyProperty property = (DependencyProperty)field.GetValue(null);
                     object current = shader.GetValue(property);
                     object value = current == null ? new ImageBrush() : current is Point ? (object)new Point(sent.Count, 1) : sent.Count + 0.5;

@@ -27,10 +27,10 @@ namespace Project_7.Shaders
 
         public static DependencyProperty BrightnessProperty =
             DependencyProperty.Register("brightness", typeof(double), typeof(TunnelShader),
-                    new PropertyMetadata(0.0, PixelShaderConstantCallback(0)));
+                    new PropertyMetadata(0.0, PixelShaderConstantCallback(3)));
 
         /// <summary>
-        /// Center goes to constant register 1 and Offset to register 2.
+        /// Center goes to constant register 1, Offset to register 2 and Brightness to register 3.
         /// </summary>
         public static DependencyProperty CenterProperty =
             DependencyProperty.Register("Center", typeof(Point), typeof(TunnelShader),
