@@ -117,7 +117,7 @@ namespace Project_7.Tests
             {
                 particles.Tick(1);
             }
-            Assert.Equal(0xFFFFFF, pixels.Where(pixel => pixel != 0).Distinct().Single());
+            Assert.Equal(unchecked((int)0xFFFFFFFF), pixels.Where(pixel => pixel != 0).Distinct().Single());
             particles.Tick(1);
             int colour = pixels.Where(pixel => pixel != 0).Distinct().Single();
             Assert.Equal(0xFFu, (uint)colour >> 24);

@@ -90,7 +90,7 @@ namespace Project_7.Effects
             if (timePassed >= Preferences.transitionLength.TotalMilliseconds)
             {
                 _transitionReady = true;
-                (_nextEffectCard.Projection as PlaneProjection).GlobalOffsetZ = 0;
+                (_nextEffectCardHolder.Projection as PlaneProjection).GlobalOffsetZ = 0;
                 
             }
             

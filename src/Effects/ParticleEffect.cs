@@ -28,7 +28,7 @@ namespace Project_7.Effects
         bool _morphing = false;
         double _morphPhase = 0;
         Shaders.Pinch _pinch;
-        int _color = (255 << 16) + (255 << 8) + 255;
+        int _color = (255 << 16) + (255 << 8) + 255 + (-(1 << 24));
         int _width;
         int _height;
         
