@@ -51,13 +51,14 @@ namespace Project_7.Tests
         }
 
         [Fact]
-        public void PageLoadedBeforeTheMusic_StartsTheDemoWhenTheMusicLoads()
+        public async Task PageLoadedBeforeTheMusic_StartsTheDemoWhenTheMusicLoads()
         {
             ESingleton.Instance.MusicLoaded = false;
             MainPage page = new MainPage();
             MediaElement music = (MediaElement)page.FindName("bgMusic");
 
-            Assert.True(Task.Run(() => page.RaiseLoaded()).Wait(1000));
+            Task pageLoaded = Task.Run(() => page.RaiseLoaded());
+            Assert.Same(pageLoaded, await Task.WhenAny(pageLoaded, Task.Delay(1000)));
             Assert.Empty(ESingleton.Instance.DrawingCanvas.Children);
 
             music.RaiseLoaded();
