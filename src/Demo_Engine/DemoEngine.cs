@@ -61,7 +61,7 @@ namespace Project_7.Demo_Engine
         /// Must run before Start, which uses the singleton DrawingCanvas and the timer created
         /// here.
         /// </summary>
-        public void Init(int width, int height, int length, Color bgCOlor)
+        public void Init(int width, int height, int length, Color bgColor)
         {
             ESingleton.Instance.Root = _layoutRoot;
             
@@ -74,7 +74,7 @@ namespace Project_7.Demo_Engine
             _height = height;
             _length = length;
 
-            _bgColor = bgCOlor;
+            _bgColor = bgColor;
 
             _runningTime = 0;
             _effects = new Dictionary<string, Effect>();
@@ -85,7 +85,7 @@ namespace Project_7.Demo_Engine
 
             // Layers and the sound control are registered on ESingleton before the effects are
             // built, because the timer tick reads the music position through the singleton.
-            BuildCanvases(bgCOlor);
+            BuildCanvases(bgColor);
 
             _soundControl = new SoundControl();
             ESingleton.Instance.SoundControl = _soundControl;

@@ -139,12 +139,12 @@ namespace Project_7.Effects
                     // zero, so the last frame stays at the final window.
                     double lnimgNr = Math.Log(steps - imgNr + 1);
                     double minReleft = minRe - lnimgNr * minreStep;
-                    double maxRereft = maxRe - lnimgNr * maxreStep;
+                    double maxReleft = maxRe - lnimgNr * maxreStep;
                     double minImleft = minIm - lnimgNr * minImStep;
                     double maxImleft = maxIm - lnimgNr * maxImStep;
 
                     minRe = minReleft;
-                    maxRe = maxRereft;
+                    maxRe = maxReleft;
                     minIm = minImleft;
                     maxIm = maxImleft;
 

@@ -24,18 +24,18 @@ namespace Project_7.Effects
         public override void Init(int height, int width)
         {
             base.Init(height, width);
-            PlaneProjection _projection = new PlaneProjection();
-            _projection.GlobalOffsetY = 200;
-            _projection.GlobalOffsetX = 200;
+            PlaneProjection projection = new PlaneProjection();
+            projection.GlobalOffsetY = 200;
+            projection.GlobalOffsetX = 200;
             img = new Image();
-            var img2 = new System.Windows.Media.Imaging.BitmapImage(new Uri("Assets/tokamirro2.png", UriKind.Relative));
+            var source = new System.Windows.Media.Imaging.BitmapImage(new Uri("Assets/tokamirro2.png", UriKind.Relative));
             var map = new System.Windows.Media.Imaging.BitmapImage(new Uri("Assets/tokamirroMAP2.png", UriKind.Relative));
-            var img34 = new System.Windows.Media.Imaging.BitmapImage(new Uri("Assets/tokamirro2.png", UriKind.Relative));
+            var original = new System.Windows.Media.Imaging.BitmapImage(new Uri("Assets/tokamirro2.png", UriKind.Relative));
 
             _shader = new BumpShader();
             // The image shown and the Original sampler use two separately loaded copies of the
             // same file.
-            _shader.Original = new ImageBrush() { ImageSource = img34 };
+            _shader.Original = new ImageBrush() { ImageSource = original };
             _shader.BumpMap = new ImageBrush() { ImageSource = map };
             _shader.Center = new Point(0.5, 0.5);
             _shader.Imgsize = new Point(1, 1);
@@ -48,7 +48,7 @@ namespace Project_7.Effects
             }
 
 
-            img.Source = img2;
+            img.Source = source;
             img.Effect = _shader;
             drawPanel.Children.Add(img);
         }

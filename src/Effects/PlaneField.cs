@@ -36,7 +36,7 @@ namespace Project_7.Effects
         {
             base.Init(height, width);
 
-            var wrist1Projection = new PlaneProjection(){GlobalOffsetY = 200,
+            var projection = new PlaneProjection(){GlobalOffsetY = 200,
                                                         GlobalOffsetX = 200};
 
             Image i = new Image();
