@@ -83,12 +83,8 @@ namespace Project_7.Effects
 
             for (int i = 0; i < _bmd.Pixels.Length; i++)
             {
-                int pixel = 0; // R, G, B, A
-
                 // -(1 << 24) is 0xFF000000: alpha 255 with zero colour, i.e. opaque black.
-                pixel = pixel + (-(1 << 24));
-
-                _bmd.Pixels[i] = pixel;
+                _bmd.Pixels[i] = -(1 << 24);
             }
 
             CreateParticles();
@@ -118,14 +114,11 @@ namespace Project_7.Effects
 
         private void ProcessParticles(double delta)
         {
-            // Every pixel ends at 0 (fully transparent), so only this frame's points show and the
-            // background image shows through.
+            // Every pixel is cleared to 0 (fully transparent), so only this frame's points show and
+            // the background image shows through.
             for (int i = 0; i < _bmd.Pixels.Length; i++)
             {
-                _bmd.Pixels[i] = (int)(_bmd.Pixels[i] * 0.4);
-                int pixel = 0; // R, G, B, A
-
-                _bmd.Pixels[i] = pixel;
+                _bmd.Pixels[i] = 0;
             }
 
             _ticks += delta;

@@ -130,7 +130,7 @@ namespace Project_7.Effects
 			// neighbouring entries differ sharply in green.
 			for (int i = 0; i < 255; i++)
 			{
-				this.colorBase[i].A = (byte)255;
+				this.colorBase[i].A = 255;
 				this.colorBase[i].R = (byte)(Math.Sin(degree + i * 0.05) * 120 + 127);
 				this.colorBase[i].B = (byte)(Math.Cos(degree + i * 0.03) * 120 + 127);
 				this.colorBase[i].G = (byte)(Math.Sin(2 * degree + i) * 120 + 127);
