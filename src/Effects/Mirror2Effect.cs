@@ -41,7 +41,7 @@ namespace Project_7.Effects
             _shader.Imgsize = new Point(1, 1);
             _shader.Light = new Point(0, 0);
 
-            var bmp = new System.Windows.Media.Imaging.WriteableBitmap(960, 540);
+            var bmp = new System.Windows.Media.Imaging.WriteableBitmap(Preferences.Width, Preferences.Height);
             for (int i = 0; i < bmp.Pixels.Length; i++)
             {
                 bmp.Pixels[i] = (-(1 << 24));

@@ -37,7 +37,7 @@ namespace Project_7.Effects
             shader.Scale = 0.7;
             shader.Offset = new Point(0.5, 0.5);
             
-            var writeableBitmap = new WriteableBitmap(960, 540);
+            var writeableBitmap = new WriteableBitmap(Preferences.Width, Preferences.Height);
             
             for (int i = 0; i < writeableBitmap.Pixels.Length; i++)
             {
