@@ -24,7 +24,7 @@ namespace Project_7.Effects
         private Canvas _nextEffectCardHolder;
 
         private double _xMovementSpeed;
-        private double _zScaleSpeed;
+        private double _zMovementSpeed;
         private double _yMovementSpeed;
 
         public override void Init(int height, int width, Effect previous, Effect next)
@@ -71,7 +71,7 @@ namespace Project_7.Effects
             _yMovementSpeed = (-1200 - height / 2) / ticksInTransition;
             // 1600 / 142.6 ≈ 11.2 per unit of delta, so the next card reaches Z = 0 after about
             // 142.6 ticks.
-            _zScaleSpeed = (0 - (_nextEffectCardHolder.Projection as PlaneProjection).GlobalOffsetZ) / ticksInTransition;
+            _zMovementSpeed = (0 - (_nextEffectCardHolder.Projection as PlaneProjection).GlobalOffsetZ) / ticksInTransition;
 
         }
 
@@ -101,7 +101,7 @@ namespace Project_7.Effects
             (_previousEffectCardHolder.Projection as PlaneProjection).GlobalOffsetY += _yMovementSpeed;
             (_previousEffectCardHolder.Projection as PlaneProjection).GlobalOffsetX += _xMovementSpeed;
 
-           (_nextEffectCardHolder.Projection as PlaneProjection).GlobalOffsetZ += _zScaleSpeed * delta;
+           (_nextEffectCardHolder.Projection as PlaneProjection).GlobalOffsetZ += _zMovementSpeed * delta;
 
         }
 
